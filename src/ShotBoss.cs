@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 public class ShotBoss : Token {
-	public static TokenMgr<ShotBoss> parent;
+	public static TokenMgr<ShotBoss> parent = new TokenMgr<ShotBoss>("ShotBoss", 32);
 
 	private int _power;
 	private int _lifeTime;

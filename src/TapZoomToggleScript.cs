@@ -19,5 +19,6 @@ public class TapZoomToggleScript : MonoBehaviour {
     public void OnToggleTapZoom(bool flag)
     {
 		Global.saveData.TapZoomFlag = flag;
+		FileController<SaveData>.save(Global.saveData);
 	}
 }

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class SaveData {
+	public int ContinueStage;
+	public bool TapZoomFlag;
+}
