@@ -64,9 +64,7 @@ public class ShotBoss : Token {
 			_lifeTime = 0;
 		}
 
-		if (_lifeTime <= 0) {
-			_lifeTime--;
-		}
+		_lifeTime--;
 
 		if (_lifeTime < 0) {
 			// Scale shrinks 10% per step past zero, e.g. lifeTime -5 gives 0.5*0.5 = 0.25,
