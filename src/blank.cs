@@ -11,7 +11,7 @@ public class blank : MonoBehaviour {
 		bool isFull = true;
 		const int REFRESH = 60;
 		Global.ScreenWidth = Screen.width;
-		Global.ScreenWidth = 320;
+		Global.ScreenWidth = WIDTH;
 		
 		Screen.SetResolution(WIDTH, HEIGHT, isFull, REFRESH);
 
